@@ -1,0 +1,9 @@
+namespace GALREVAN.OrderService.Entities;
+
+public class BaseOrderEntity
+{
+    public long Id { get; set; }
+    public long ApplicationId { get; set; }
+    public DateTime CreatedOnDate { get; set; }
+    public DateTime LastModifiedOnDate { get; set; }
+}
