@@ -54,7 +54,7 @@ namespace GALREVAN.OrderService.DB
             modelBuilder.ApplyConfiguration(new BaseOrderFormPaymentEntityTypeConfiguration());
             modelBuilder.ApplyConfiguration(new BaseOrderLineItemEntityTypeConfiguration());
             modelBuilder.ApplyConfiguration(new TransactionControlPeriodEntityTypeConfiguration());
-            modelBuilder.ApplyConfiguration(new OrderPaymentTransactionControlEntityTypeConfiguration());
+            modelBuilder.ApplyConfiguration(new OrderFormPaymentTransactionControlEntityTypeConfiguration());
         }
 
         private void ConfigurePaymentProviderEntity(Microsoft.EntityFrameworkCore.Metadata.Builders.EntityTypeBuilder<PaymentProviderEntity> builder)

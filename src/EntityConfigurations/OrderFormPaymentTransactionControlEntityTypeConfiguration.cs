@@ -4,7 +4,7 @@ using GALREVAN.OrderService.Entities;
 using GALREVAN.Framework.DBExtensions;
 namespace GALREVAN.OrderService.DB.EntityConfigurations;
 
-internal class OrderPaymentTransactionControlEntityTypeConfiguration : IEntityTypeConfiguration<OrderFormPaymentTransactionControlEntity>
+internal class OrderFormPaymentTransactionControlEntityTypeConfiguration : IEntityTypeConfiguration<OrderFormPaymentTransactionControlEntity>
 {
 
     public void Configure(EntityTypeBuilder<OrderFormPaymentTransactionControlEntity> builder)
